@@ -1,0 +1,9 @@
+namespace LorveVel
+{
+    /// <summary>
+    /// Empty class with no members.
+    /// </summary>
+    public class MapControlPlaceholder
+    {
+    }
+}
