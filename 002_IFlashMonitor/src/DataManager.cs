@@ -3,16 +3,69 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Windows.Forms;
 
-using IFlash_Monitor.Logger;
 
-using PODs_Handler;
-using ZALTAZO_Handler;
-using CSV_Handler;
 
 
 namespace IFlash_Monitor
 {
     #region Communication data types
+
+    //Communication type options: the SEARCH_ values are probed, the plain ones are found units
+    public enum Search_Communication_Type_Options
+    {
+        SEARCH_I_FLASH_ZALTAZO,
+        SEARCH_I_FLASH_GENERIC,
+        SEARCH_I_POLY_40K_ZALTAZO,
+        SEARCH_I_POLY_40K_GENERIC,
+        SEARCH_M_FLASH_ZALTAZO,
+        SEARCH_M_FLASH_GENERIC,
+        SEARCH_SUPER_SMART_ZALTAZO,
+        I_FLASH_ZALTAZO,
+        I_FLASH_GENERIC,
+        I_POLY_40K_ZALTAZO,
+        I_POLY_40K_GENERIC,
+        M_FLASH_ZALTAZO,
+        M_FLASH_GENERIC,
+        SUPER_SMART_ZALTAZO
+    };
+
+    //Result of one incoming message within a transaction
+    public enum Comm_Transaction_Message_Result
+    {
+        UNKNOWN_TRANSACTION_RESULT,
+        KEEP_WAITING_FOR_VALID_RESPONE,
+        TRANSACTION_SUCCSSESFULY_FINISHED,
+        TRANSACTION_FAILED_STOP_DO_RETRIES
+    };
+
+    //Message types the unit sends
+    public enum Flash_Messages_Types : ushort
+    {
+        INVALID_MESSAGE_TYPE = 0,
+        SPECIAL_ACK_MESSGAE = 154,
+        ACK_MESSAGE_TYPE = 255,
+        READ_GLOBAL_PARAMETERS_RESPONE = 503,
+        READ_ALL_PODS_FROM_DEVICE_RESPONE = 504,
+        READ_SPECIFIC_POD_FROM_DEVICE_RESPONE = 506,
+        READ_LUSN_RESPONE = 507,
+        READ_VERSION_FROM_DEVICE_RESPONE = 508,
+        EVENT_CAR_ENTER_POD_AREA_MESSAGE_TYPE = 520,
+        EVENT_CAR_EXIT_POD_AREA_MESSAGE_TYPE = 521,
+        EVENT_CAR_STAY_IN_POD_AREA_MESSAGE_TYPE = 522,
+        EVENT_CAR_SPEED_EXCEEDED_MESSAGE_TYPES = 523,
+        EVENT_REPORT_NEW_POD_MESSAGE_TYPES = 524,
+        EVENT_SPEED_LIMIT_STATISTICS_EVENT_WHILE_CHANGE_POD = 525,
+        EVENT_SPEED_LIMIT_STATISTICS_EVENT_IN_EXCEPTION_END = 526
+    };
+
+    //Where PODs are deleted
+    public enum Delete_POD_Option
+    {
+        LOCAL_ONLY,
+        FROM_DEVICE,
+        LOCAL_AND_DEVICE
+    };
+
 
 
     //GPS data struct
@@ -264,6 +317,169 @@ namespace IFlash_Monitor
             Col_Description = -1;
             // minColumns also starts at -1 until a value is set, so it means nothing before that.
             minColumns = -1;
+        }
+    }
+
+    //Settings database (.DB files) and the local POD names database
+    public static class DataBase_Manage
+    {
+        /// <summary>
+        /// The unit stores no names, so they are kept by POD id in this file beside the program.
+        /// </summary>
+        public static string PODs_Names_DataBase_File = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PODs_Names.db");
+
+        /// <summary>
+        /// Reads the PODS and GLOBAL_PARAMETERS tables that Save_Settings writes, one column per
+        /// field. Any error returns false.
+        /// </summary>
+        public static bool Load_Settings(ref GUI_Settings_Object Result, string File_Name)
+        {
+            try
+            {
+                using (SQLiteConnection Connection = Open_DataBase(File_Name))
+                {
+                    using (SQLiteDataReader Reader = new SQLiteCommand("SELECT * FROM GLOBAL_PARAMETERS", Connection).ExecuteReader())
+                    {
+                        if (Reader.Read())
+                            Result.Global_Parameters = Read_Object<Global_Params_Struct>(Reader);
+                    }
+
+                    using (SQLiteDataReader Reader = new SQLiteCommand("SELECT * FROM PODS", Connection).ExecuteReader())
+                    {
+                        while (Reader.Read())
+                        {
+                            POD_Struct POD = Read_Object<POD_Struct>(Reader);
+                            Result.PODs_List.Add(POD);
+                            Result.Map_Icons_List.Add(Global_Functions.Get_Icon_Details_From_POD(POD));
+                            Result.Rows_List.Add(Global_Functions.Get_Grid_Row_From_POD(POD));
+                        }
+                    }
+                }
+                return true;
+            }
+            catch { }
+
+            return false;
+        }
+
+        /// <summary>
+        /// Replaces whatever the file held with these PODs and global parameters.
+        /// </summary>
+        public static bool Save_Settings(List<POD_Struct> PODs_List, Global_Params_Struct Global_Parameters, string File_Name)
+        {
+            try
+            {
+                using (SQLiteConnection Connection = Open_DataBase(File_Name))
+                {
+                    using (SQLiteTransaction Transaction = Connection.BeginTransaction())
+                    {
+                        Create_Table(Connection, "GLOBAL_PARAMETERS", typeof(Global_Params_Struct));
+                        Create_Table(Connection, "PODS", typeof(POD_Struct));
+
+                        if (Global_Parameters != null)
+                            Insert_Object(Connection, "GLOBAL_PARAMETERS", Global_Parameters);
+
+                        if (PODs_List != null)
+                            foreach (POD_Struct POD in PODs_List)
+                                Insert_Object(Connection, "PODS", POD);
+
+                        Transaction.Commit();
+                    }
+                }
+                return true;
+            }
+            catch { }
+
+            return false;
+        }
+
+        public static void Update_Specific_POD_Name(POD_Struct POD)
+        {
+            try
+            {
+                using (SQLiteConnection Connection = Open_Names_DataBase())
+                {
+                    SQLiteCommand Command = new SQLiteCommand("INSERT OR REPLACE INTO POD_NAMES (POD_Id, POD_Name) VALUES (@Id, @Name)", Connection);
+                    Command.Parameters.AddWithValue("@Id", POD.POD_Id);
+                    Command.Parameters.AddWithValue("@Name", POD.POD_Name);
+                    Command.ExecuteNonQuery();
+                }
+            }
+            catch { }
+        }
+
+        /// <summary>
+        /// PODs whose id has no stored name keep the name they have.
+        /// </summary>
+        public static void Update_All_PODs_Names(ref List<POD_Struct> PODs_List)
+        {
+            try
+            {
+                using (SQLiteConnection Connection = Open_Names_DataBase())
+                {
+                    SQLiteCommand Command = new SQLiteCommand("SELECT POD_Name FROM POD_NAMES WHERE POD_Id = @Id", Connection);
+                    foreach (POD_Struct POD in PODs_List)
+                    {
+                        Command.Parameters.Clear();
+                        Command.Parameters.AddWithValue("@Id", POD.POD_Id);
+                        object Name = Command.ExecuteScalar();
+                        if (Name != null && Name != DBNull.Value)
+                            POD.POD_Name = Convert.ToString(Name);
+                    }
+                }
+            }
+            catch { }
+        }
+
+        private static SQLiteConnection Open_DataBase(string File_Name)
+        {
+            SQLiteConnection Connection = new SQLiteConnection("Data Source=" + File_Name);
+            Connection.Open();
+            return Connection;
+        }
+
+        private static SQLiteConnection Open_Names_DataBase()
+        {
+            SQLiteConnection Connection = Open_DataBase(PODs_Names_DataBase_File);
+            new SQLiteCommand("CREATE TABLE IF NOT EXISTS POD_NAMES (POD_Id INTEGER PRIMARY KEY, POD_Name TEXT)", Connection).ExecuteNonQuery();
+            return Connection;
+        }
+
+        private static void Create_Table(SQLiteConnection Connection, string Table_Name, Type Row_Type)
+        {
+            List<string> Columns = new List<string>();
+            foreach (System.Reflection.FieldInfo Field in Row_Type.GetFields())
+                Columns.Add(Field.Name + (Field.FieldType == typeof(string) ? " TEXT" : Field.FieldType == typeof(object) ? " DATETIME" : " INTEGER"));
+
+            new SQLiteCommand("DROP TABLE IF EXISTS " + Table_Name, Connection).ExecuteNonQuery();
+            new SQLiteCommand("CREATE TABLE " + Table_Name + " (" + string.Join(", ", Columns) + ")", Connection).ExecuteNonQuery();
+        }
+
+        private static void Insert_Object(SQLiteConnection Connection, string Table_Name, object Row)
+        {
+            List<string> Columns = new List<string>();
+            SQLiteCommand Command = new SQLiteCommand(Connection);
+            foreach (System.Reflection.FieldInfo Field in Row.GetType().GetFields())
+            {
+                Columns.Add(Field.Name);
+                Command.Parameters.AddWithValue("@" + Field.Name, Field.GetValue(Row));
+            }
+            Command.CommandText = "INSERT INTO " + Table_Name + " (" + string.Join(", ", Columns) + ") VALUES (@" + string.Join(", @", Columns) + ")";
+            Command.ExecuteNonQuery();
+        }
+
+        private static T Read_Object<T>(SQLiteDataReader Reader) where T : new()
+        {
+            T Result = new T();
+            foreach (System.Reflection.FieldInfo Field in typeof(T).GetFields())
+            {
+                object Value = Reader[Field.Name];
+                if (Value == DBNull.Value)
+                    Field.SetValue(Result, null);
+                else
+                    Field.SetValue(Result, Field.FieldType == typeof(object) ? Value : Convert.ChangeType(Value, Field.FieldType));
+            }
+            return Result;
         }
     }
 }

@@ -4,9 +4,6 @@ using System.Windows.Forms;
 
 using System.Drawing;
 using System.IO.Ports;
-using IFlash_Monitor.Enet3_Communication_Messages;
-using IFlash_Monitor.Enet3_Communication_Objects;
-using LorveVel.Enet3_Mapping_Functions;
 
 namespace IFlash_Monitor
 {

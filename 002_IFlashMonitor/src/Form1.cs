@@ -71,7 +71,6 @@ namespace IFlash_Monitor
 
         #region Controls Define.
 
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.MenuStrip mainMenu;
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem1;
         private System.Windows.Forms.ToolStripMenuItem MnuItemOpen;

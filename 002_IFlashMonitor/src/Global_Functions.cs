@@ -759,7 +759,7 @@ namespace IFlash_Monitor
         /// of the list, or the list is null, Default_Value is returned instead. Example: bytes
         /// 0x01, 0x2C read as 2 bytes give 300.
         /// </summary>
-        static public uint Get_Data_From_List(List<byte> Data_List, int Start_Pos, int Total_Data_Bytes, uint Default_Value)
+        static public uint Get_Data_From_List(List<byte> Data_List, int Start_Pos, int Total_Data_Bytes, uint Default_Value = 0)
         {
             try
             {

@@ -62,7 +62,7 @@ namespace IFlash_Monitor
                             if (Binary)
                                 Current_Result = DeviceID.ToString() + "," + "500" +
                                                                         ",1,#LASTMESSAGE#,#MESSAGEID#," +
-                                                                        Convert.ToChar(Lusn >> 8) + Convert.ToChar(Lusn);
+                                                                        Convert.ToChar(Lusn >> 8) + Convert.ToChar((byte)Lusn);
                             else
                                 Current_Result = DeviceID.ToString() + "," + "500" +
                                                                         ",0,#LASTMESSAGE#,#MESSAGEID#," +
@@ -73,7 +73,7 @@ namespace IFlash_Monitor
                             if (Binary)
                                 Current_Result = DeviceID.ToString() + "," + "501" +
                                                                         ",1,#LASTMESSAGE#,#MESSAGEID#," +
-                                                                        Convert.ToChar(Lusn >> 8) + Convert.ToChar(Lusn);
+                                                                        Convert.ToChar(Lusn >> 8) + Convert.ToChar((byte)Lusn);
                             else
                                 Current_Result = DeviceID.ToString() + "," + "501" +
                                                                         ",0,#LASTMESSAGE#,#MESSAGEID#," +
@@ -143,7 +143,7 @@ namespace IFlash_Monitor
                             if (Binary)
                                 Current_Result = DeviceID.ToString() + "," + "750" +
                                                                         ",1,#LASTMESSAGE#,#MESSAGEID#," +
-                                                                        Convert.ToChar(Lusn >> 8) + Convert.ToChar(Lusn);
+                                                                        Convert.ToChar(Lusn >> 8) + Convert.ToChar((byte)Lusn);
                             else
                                 Current_Result = DeviceID.ToString() + "," + "750" +
                                                                         ",0,#LASTMESSAGE#,#MESSAGEID#," +
@@ -154,7 +154,7 @@ namespace IFlash_Monitor
                             if (Binary)
                                 Current_Result = DeviceID.ToString() + "," + "751" +
                                                                         ",1,#LASTMESSAGE#,#MESSAGEID#," +
-                                                                        Convert.ToChar(Lusn >> 8) + Convert.ToChar(Lusn);
+                                                                        Convert.ToChar(Lusn >> 8) + Convert.ToChar((byte)Lusn);
                             else
                                 Current_Result = DeviceID.ToString() + "," + "751" +
                                                                         ",0,#LASTMESSAGE#,#MESSAGEID#," +
