@@ -574,6 +574,11 @@ namespace GMap.NET.WindowsForms
             SizeF text = g.MeasureString(marker.ToolTipText, Font);
             Rectangle box = new Rectangle(marker.LocalPosition.X + marker.Size.Width + 4, marker.LocalPosition.Y,
                                           (int)Math.Ceiling(text.Width) + 8, (int)Math.Ceiling(text.Height) + 8);
+            // Kept inside the control: left of the marker near the right edge, raised near the bottom.
+            if (box.Right > Width)
+                box.X = Math.Max(0, marker.LocalPosition.X - box.Width - 4);
+            if (box.Bottom > Height)
+                box.Y = Math.Max(0, Height - box.Height);
             g.FillRectangle(Brushes.White, box);
             g.DrawRectangle(Pens.Black, box);
             g.DrawString(marker.ToolTipText, Font, Brushes.Black, box.X + 4, box.Y + 4);
