@@ -26,7 +26,7 @@ namespace IFlash_Monitor
                 // Registry.GetValue returns null when the key does not exist, and unboxing null
                 // into the enum throws. A first run therefore lands in the catch and writes the
                 // defaults.
-                Search_Communication_Type_Options Communication_Type = (Search_Communication_Type_Options)Registry.GetValue(Key_Name, Comm_Settings_Type_Key, Search_Communication_Type_Options.SEARCH_I_FLASH_ZALTAZO);
+                Search_Communication_Type_Options Communication_Type = (Search_Communication_Type_Options)Registry.GetValue(Key_Name, Comm_Settings_Type_Key, null);
                 string Comm_Number = (string)Registry.GetValue(Key_Name, Comm_Number_Key, "");
 
                 Registry_Settings.Communication_Type = Communication_Type;

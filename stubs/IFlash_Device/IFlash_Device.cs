@@ -23,7 +23,7 @@ namespace IFlash_Device
     {
         const byte SW_MAJOR = 2, SW_MINOR = 5, HW_MAJOR = 1, HW_MINOR = 0;
         const int MAX_RECORDS_IN_FRAME = 40;
-        const int GLOBAL_PARAMS_SIZE = 27;
+        const int GLOBAL_PARAMS_SIZE = 28;
 
         static string Model_Name = "iflash";
         static byte Device_ID = 24;
@@ -31,7 +31,8 @@ namespace IFlash_Device
         static bool Is_IPoly = false;
         static int Max_PODs = 500;
 
-        // State: the records are kept in the unit's own layout (22 bytes, 24 on IPoly), by id.
+        // State: the records are kept in the unit's own layout (22 bytes, 24 on IPoly), by id; the
+        // global parameters are the 28 bytes of Get_Global_Parametrs_Object_As_Binary_List.
         static SortedDictionary<uint, byte[]> PODs = new SortedDictionary<uint, byte[]>();
         static ushort LUSN = 1;
         static byte[] Global_Params = Get_Default_Global_Params();
@@ -539,7 +540,7 @@ namespace IFlash_Device
         }
 
         /// <summary>
-        /// The 27 bytes of Global_Params_Struct's defaults, in the order of
+        /// The 28 bytes of Global_Params_Struct's defaults, in the order of
         /// Get_Global_Parametrs_Object_As_Binary_List (16-bit values high byte first).
         /// </summary>
         static byte[] Get_Default_Global_Params()
@@ -635,9 +636,16 @@ namespace IFlash_Device
                 Reply.Add(b);
                 Wait = 500;
                 int Data_Length = Reply.Count - 6;
-                if (Data_Length <= 0 || b != (byte)'}' || (Data_Length - Reply[3]) % 256 != 0 || Data_Length < Reply[3])
+                if (Data_Length <= 0)
                 {
-                    if (Data_Length > Reply[3] + 512) return null;
+                    continue;
+                }
+                if (Data_Length > Reply[3] + 512)
+                {
+                    return null;
+                }
+                if (b != (byte)'}' || Data_Length < Reply[3] || (Data_Length - Reply[3]) % 256 != 0)
+                {
                     continue;
                 }
                 int Sum = 0;
@@ -670,7 +678,7 @@ namespace IFlash_Device
                 case "gps":
                     Need(Words, 5);
                     Send_GPS(Get_Double(Words[1], 90), Get_Double(Words[2], 180), (byte)Get_Number(Words[3], 255), (ushort)Get_Number(Words[4], 65535));
-                    Console.WriteLine("GPS fix sent");
+                    Console.WriteLine("GPS fix sent: " + Words[1] + " " + Words[2] + ", speed " + Words[3] + ", heading " + Words[4]);
                     return;
 
                 case "enter": Code = 520; break;
