@@ -94,6 +94,8 @@ namespace IFlash_Monitor
                                     Current_In_Message_CRC = 0;
                                     continue;
                                 }
+                                // The next frame's CRC starts from zero too.
+                                Current_In_Message_CRC = 0;
                                 LED_RX_ON_TIMER = 5;
                                 return true;
                             }

@@ -272,8 +272,8 @@ namespace IFlash_Monitor {
                     // The layout is 1 type byte, 2 heading bytes, 4 latitude bytes, then 4
                     // longitude bytes. This matches the t_Curr_Pos steps.
                     t_POD_Object.POD_Heading = Convert.ToUInt16(Global_Functions.Get_Data_From_List(In_Message_Parser.Binary_Result_List, t_Curr_Pos, 2, 9999)); t_Curr_Pos += 2;
-                    t_POD_Object.POD_Latitude = Convert.ToInt32(Global_Functions.Get_Data_From_List(In_Message_Parser.Binary_Result_List, t_Curr_Pos, 4, 0)); t_Curr_Pos += 4;
-                    t_POD_Object.POD_Longitude = Convert.ToInt32(Global_Functions.Get_Data_From_List(In_Message_Parser.Binary_Result_List, t_Curr_Pos, 4, 0)); t_Curr_Pos += 4;
+                    t_POD_Object.POD_Latitude = (Int32)Global_Functions.Get_Data_From_List(In_Message_Parser.Binary_Result_List, t_Curr_Pos, 4, 0); t_Curr_Pos += 4;
+                    t_POD_Object.POD_Longitude = (Int32)Global_Functions.Get_Data_From_List(In_Message_Parser.Binary_Result_List, t_Curr_Pos, 4, 0); t_Curr_Pos += 4;
                     t_POD_Object.POD_Far_Alert_Radios = 15;
                     t_POD_Object.POD_Near_Alert_Radios = 5;
                     t_POD_Object.POD_Speed = 50;

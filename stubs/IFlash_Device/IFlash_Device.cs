@@ -82,8 +82,8 @@ namespace IFlash_Device
                 return 1;
             }
 
-            Console.WriteLine("IFlash unit stand-in: " + Model_Name + " (device id " + Device_ID + ") over " + (Is_Zaltazo ? "Zaltazo" : "generic") +
-                              " on " + args[0] + ", SV " + SW_MAJOR + "." + SW_MINOR.ToString("00") + ", HV " + HW_MAJOR + "." + HW_MINOR.ToString("00") + ". Type help for the input lines.");
+            Print("IFlash unit stand-in: " + Model_Name + " (device id " + Device_ID + ") over " + (Is_Zaltazo ? "Zaltazo" : "generic") +
+                  " on " + args[0] + ", SV " + SW_MAJOR + "." + SW_MINOR.ToString("00") + ", HV " + HW_MAJOR + "." + HW_MINOR.ToString("00") + ". Type help for the input lines.");
 
             Thread Reader = new Thread(() => Read_Port(Port_Reader));
             Reader.IsBackground = true;
@@ -100,7 +100,7 @@ namespace IFlash_Device
                 {
                     continue;
                 }
-                if (Line == "quit" || Line == "exit")
+                if (Line == "quit")
                 {
                     Environment.Exit(0);
                 }
@@ -110,12 +110,26 @@ namespace IFlash_Device
                 }
                 catch (Exception ex)
                 {
-                    Console.WriteLine("Bad line \"" + Line + "\": " + ex.Message);
+                    Print("Bad line \"" + Line + "\": " + ex.Message);
                 }
             }
             // Standard input has ended: keep serving the port until killed.
             Thread.Sleep(Timeout.Infinite);
             return 0;
+        }
+
+        /// <summary>
+        /// One line on standard output; a closed output does not stop the unit.
+        /// </summary>
+        static void Print(string Line)
+        {
+            try
+            {
+                Console.WriteLine(Line);
+            }
+            catch
+            {
+            }
         }
 
         static int Usage()
@@ -146,9 +160,9 @@ namespace IFlash_Device
             }
             catch (Exception ex)
             {
-                Console.WriteLine("Port read failed: " + ex.Message);
+                Print("Port read failed: " + ex.Message);
             }
-            Console.WriteLine("The port is closed; the unit stops.");
+            Print("The port is closed; the unit stops.");
             Environment.Exit(1);
         }
 
@@ -192,7 +206,7 @@ namespace IFlash_Device
                     }
                     catch (Exception ex)
                     {
-                        Console.WriteLine("Frame not handled: " + ex.Message);
+                        Print("Frame not handled: " + ex.Message);
                     }
                 }
                 else if (Pad)
@@ -293,7 +307,7 @@ namespace IFlash_Device
             }
             if (Sum != F[F.Length - 1])
             {
-                Console.WriteLine("Frame with a wrong checksum ignored.");
+                Print("Frame with a wrong checksum ignored.");
                 return;
             }
             if (F[0] != 0 || F[1] != (Is_Zaltazo ? 0x2C : 0x30) || F[2] != (Is_Zaltazo ? 0xF2 : 0x03) || F[3] != Device_ID)
@@ -310,7 +324,7 @@ namespace IFlash_Device
                 while (Pos < End && F[Pos] != (byte)',') Pos++;
                 if (Pos >= End)
                 {
-                    Console.WriteLine("Command without its five fields ignored.");
+                    Print("Command without its five fields ignored.");
                     return;
                 }
                 Fields[f] = Encoding.ASCII.GetString(F, Start, Pos - Start);
@@ -337,12 +351,12 @@ namespace IFlash_Device
             {
                 case 508:
                     Send_Message(508, Binary, 1, 1, new byte[] { SW_MAJOR, SW_MINOR, HW_MAJOR, HW_MINOR });
-                    Console.WriteLine("508 read version" + Format + " -> SV " + SW_MAJOR + "." + SW_MINOR.ToString("00") + ", HV " + HW_MAJOR + "." + HW_MINOR.ToString("00"));
+                    Print("508 read version" + Format + " -> SV " + SW_MAJOR + "." + SW_MINOR.ToString("00") + ", HV " + HW_MAJOR + "." + HW_MINOR.ToString("00"));
                     break;
 
                 case 507:
                     Send_Message(507, Binary, 1, 1, new byte[] { (byte)(LUSN >> 8), (byte)LUSN });
-                    Console.WriteLine("507 read LUSN" + Format + " -> " + LUSN);
+                    Print("507 read LUSN" + Format + " -> " + LUSN);
                     break;
 
                 case 500:
@@ -356,7 +370,7 @@ namespace IFlash_Device
                     if (PODs.Count == 0)
                     {
                         Send_Special_Ack(false);
-                        Console.WriteLine("504 load all PODs" + Format + " -> none stored, special ACK 0");
+                        Print("504 load all PODs" + Format + " -> none stored, special ACK 0");
                         break;
                     }
                     List<byte[]> Records = new List<byte[]>(PODs.Values);
@@ -372,7 +386,7 @@ namespace IFlash_Device
                         // past 255 (more than 10200 PODs).
                         Send_Message(504, Binary, (f == Frames - 1) ? 1 : 0, (f % 255) + 1, Data);
                     }
-                    Console.WriteLine("504 load all PODs" + Format + " -> " + Records.Count + " PODs in " + Frames + " frame(s)");
+                    Print("504 load all PODs" + Format + " -> " + Records.Count + " PODs in " + Frames + " frame(s)");
                     break;
 
                 case 506:
@@ -380,7 +394,7 @@ namespace IFlash_Device
                     if (Payload.Count < (Is_IPoly ? 4 : 2))
                     {
                         Send_Special_Ack(false);
-                        Console.WriteLine(Code + " without a POD id -> special ACK 0");
+                        Print(Code + " without a POD id -> special ACK 0");
                         break;
                     }
                     uint ID = Get_Big_Endian(Payload, 0, Is_IPoly ? 4 : 2);
@@ -389,33 +403,33 @@ namespace IFlash_Device
                         if (PODs.ContainsKey(ID))
                         {
                             Send_Message(506, Binary, 1, 1, PODs[ID]);
-                            Console.WriteLine("506 load POD " + ID + Format + " -> sent");
+                            Print("506 load POD " + ID + Format + " -> sent");
                         }
                         else
                         {
                             Send_Special_Ack(false);
-                            Console.WriteLine("506 load POD " + ID + Format + " -> not stored, special ACK 0");
+                            Print("506 load POD " + ID + Format + " -> not stored, special ACK 0");
                         }
                     }
                     else
                     {
                         bool Removed = PODs.Remove(ID);
                         Send_Special_Ack(Removed);
-                        Console.WriteLine("510 delete POD " + ID + Format + " -> " + (Removed ? "deleted, special ACK 1" : "not stored, special ACK 0") + ", " + PODs.Count + " PODs stored");
+                        Print("510 delete POD " + ID + Format + " -> " + (Removed ? "deleted, special ACK 1" : "not stored, special ACK 0") + ", " + PODs.Count + " PODs stored");
                     }
                     break;
 
                 case 509:
                     PODs.Clear();
                     Send_Special_Ack(true);
-                    Console.WriteLine("509 delete all PODs" + Format + " -> special ACK 1");
+                    Print("509 delete all PODs" + Format + " -> special ACK 1");
                     break;
 
                 case 502:
                     if (Payload.Count < 14)
                     {
                         Send_Special_Ack(false);
-                        Console.WriteLine("502 send global parameters" + Format + ": " + Payload.Count + " bytes, too few -> special ACK 0");
+                        Print("502 send global parameters" + Format + ": " + Payload.Count + " bytes, too few -> special ACK 0");
                         break;
                     }
                     for (int i = 0; i < Payload.Count && i < GLOBAL_PARAMS_SIZE; i++)
@@ -423,32 +437,32 @@ namespace IFlash_Device
                         Global_Params[i] = Payload[i];
                     }
                     Send_Special_Ack(true);
-                    Console.WriteLine("502 send global parameters" + Format + ": " + Payload.Count + " bytes kept -> special ACK 1");
+                    Print("502 send global parameters" + Format + ": " + Payload.Count + " bytes kept -> special ACK 1");
                     break;
 
                 case 503:
                     Send_Message(503, Binary, 1, 1, Global_Params);
-                    Console.WriteLine("503 load global parameters" + Format + " -> " + Global_Params.Length + " bytes");
+                    Print("503 load global parameters" + Format + " -> " + Global_Params.Length + " bytes");
                     break;
 
                 case 513:
                     Global_Params = Get_Default_Global_Params();
                     Send_Special_Ack(true);
-                    Console.WriteLine("513 set global parameters to defaults" + Format + " -> special ACK 1");
+                    Print("513 set global parameters to defaults" + Format + " -> special ACK 1");
                     break;
 
                 case 512:
                     Write_Port(new byte[] { (byte)'<', 0xFF, 0xFF, 0xFF, (byte)'>' });
-                    Console.WriteLine("512 reset" + Format + " -> ACK");
+                    Print("512 reset" + Format + " -> ACK");
                     break;
 
                 case 511:
-                    Console.WriteLine("511 version upgrade" + Format + ": upgrade mode");
+                    Print("511 version upgrade" + Format + ": upgrade mode");
                     Do_Version_Upgrade();
                     break;
 
                 default:
-                    Console.WriteLine(Code + ": not a command of this unit, no answer");
+                    Print(Code + ": not a command of this unit, no answer");
                     break;
             }
         }
@@ -465,7 +479,7 @@ namespace IFlash_Device
             if (Payload.Count < 2)
             {
                 Send_Special_Ack(false);
-                Console.WriteLine(Code + " send PODs" + Format + " without the LUSN -> special ACK 0");
+                Print(Code + " send PODs" + Format + " without the LUSN -> special ACK 0");
                 return;
             }
             ushort New_LUSN = (ushort)((Payload[0] << 8) | Payload[1]);
@@ -481,7 +495,7 @@ namespace IFlash_Device
             if (Result.Count > Max_PODs)
             {
                 Send_Special_Ack(false);
-                Console.WriteLine(Code + " send PODs" + Format + ": " + Records + " records" + Extra + " -> more than " + Max_PODs + " PODs, nothing stored, special ACK 0");
+                Print(Code + " send PODs" + Format + ": " + Records + " records" + Extra + " -> more than " + Max_PODs + " PODs, nothing stored, special ACK 0");
                 return;
             }
             PODs = Result;
@@ -490,7 +504,7 @@ namespace IFlash_Device
                 LUSN = New_LUSN;
             }
             Send_Special_Ack(true);
-            Console.WriteLine(Code + " send PODs" + Format + ": " + Records + " records" + Extra + (Replace_All ? ", LUSN " + LUSN : "") + " -> " + PODs.Count + " PODs stored, special ACK 1");
+            Print(Code + " send PODs" + Format + ": " + Records + " records" + Extra + (Replace_All ? ", LUSN " + LUSN : "") + " -> " + PODs.Count + " PODs stored, special ACK 1");
         }
 
         static int Get_Record_Size()
@@ -580,7 +594,7 @@ namespace IFlash_Device
             byte[] Info = Ask_For_Block(0xFFFD);
             if (Info == null || Info.Length < 2)
             {
-                Console.WriteLine("511 version upgrade: no valid information block, upgrade mode left");
+                Print("511 version upgrade: no valid information block, upgrade mode left");
                 return;
             }
             int Total_Blocks = (Info[0] << 8) | Info[1];
@@ -590,13 +604,13 @@ namespace IFlash_Device
                 byte[] Data = Ask_For_Block((ushort)Block);
                 if (Data == null)
                 {
-                    Console.WriteLine("511 version upgrade: no valid block " + Block + ", upgrade mode left");
+                    Print("511 version upgrade: no valid block " + Block + ", upgrade mode left");
                     return;
                 }
                 Total_Bytes += Data.Length;
             }
             Write_Port(new byte[] { (byte)'{', 0xFF, 0xFF, (byte)'}' });
-            Console.WriteLine("511 version upgrade done: " + Total_Blocks + " blocks, " + Total_Bytes + " bytes, upgrade mode left");
+            Print("511 version upgrade done: " + Total_Blocks + " blocks, " + Total_Bytes + " bytes, upgrade mode left");
         }
 
         static byte[] Ask_For_Block(ushort Block)
@@ -611,7 +625,7 @@ namespace IFlash_Device
                 {
                     return Data;
                 }
-                Console.WriteLine("  block " + Block.ToString("X4") + ": wrong or no reply, asking again");
+                Print("  block " + Block.ToString("X4") + ": wrong or no reply, asking again");
             }
             return null;
         }
@@ -671,14 +685,14 @@ namespace IFlash_Device
             switch (Command)
             {
                 case "help":
-                    Console.WriteLine("gps LAT LON SPEED HEADING | enter|exit|stay|speed ID VALUE | newpod TYPE HEADING LAT LON |");
-                    Console.WriteLine("stats ID MAXSPEED SECONDS ALLSECONDS | statsend ID MAXSPEED SECONDS | quit   (LAT, LON in degrees)");
+                    Print("gps LAT LON SPEED HEADING | enter|exit|stay|speed ID VALUE | newpod TYPE HEADING LAT LON |");
+                    Print("stats ID MAXSPEED SECONDS ALLSECONDS | statsend ID MAXSPEED SECONDS | quit   (LAT, LON in degrees)");
                     return;
 
                 case "gps":
                     Need(Words, 5);
                     Send_GPS(Get_Double(Words[1], 90), Get_Double(Words[2], 180), (byte)Get_Number(Words[3], 255), (ushort)Get_Number(Words[4], 65535));
-                    Console.WriteLine("GPS fix sent: " + Words[1] + " " + Words[2] + ", speed " + Words[3] + ", heading " + Words[4]);
+                    Print("GPS fix sent: " + Words[1] + " " + Words[2] + ", speed " + Words[3] + ", heading " + Words[4]);
                     return;
 
                 case "enter": Code = 520; break;
@@ -709,7 +723,7 @@ namespace IFlash_Device
                 if (Code == 525) Add_Big_Endian(Data, Get_Number(Words[4], uint.MaxValue), 4);
             }
             Send_Message(Code, true, 1, 1, Data);
-            Console.WriteLine(Code + " " + Command + " event sent");
+            Print(Code + " " + Command + " event sent");
         }
 
         /// <summary>
