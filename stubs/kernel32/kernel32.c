@@ -15,14 +15,22 @@
 #include <string.h>
 #include <strings.h>
 
-/* Reads the whole file into a null-terminated buffer, or returns NULL. */
+/* Reads the whole file into a null-terminated buffer, or returns NULL. Windows paths are
+   taken as they come: backslashes stand for '/'. */
 static char *read_file(const char *path)
 {
     FILE *f;
-    char *buf;
+    char *buf, *p;
     long len;
 
-    if (path == NULL || (f = fopen(path, "rb")) == NULL)
+    if (path == NULL || (buf = strdup(path)) == NULL)
+        return NULL;
+    for (p = buf; *p != '\0'; p++)
+        if (*p == '\\')
+            *p = '/';
+    f = fopen(buf, "rb");
+    free(buf);
+    if (f == NULL)
         return NULL;
     if (fseek(f, 0, SEEK_END) != 0 || (len = ftell(f)) < 0 || fseek(f, 0, SEEK_SET) != 0) {
         fclose(f);

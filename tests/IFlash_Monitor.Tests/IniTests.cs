@@ -20,15 +20,6 @@ namespace IFlash_Monitor.Tests
         public IniTests()
         {
             Directory.CreateDirectory(Dir);
-            // xunit shadow-copies the assemblies (with their .config, so the dllmap applies) but
-            // not libkernel32.so, and Mono looks for the mapped library next to the copy of
-            // IFlash_Monitor.exe. Put the stand-in there. (The lasting fix: shadowCopy false.)
-            var Program = typeof(APPLICATION_SETTINGS).Assembly;
-            string Copy_Dir = Path.GetDirectoryName(Program.Location);
-            string Build_Dir = Path.GetDirectoryName(new Uri(Program.CodeBase).LocalPath);
-            string Lib = Path.Combine(Copy_Dir, "libkernel32.so");
-            if (Copy_Dir != Build_Dir && !File.Exists(Lib))
-                File.Copy(Path.Combine(Build_Dir, "libkernel32.so"), Lib);
         }
 
         public void Dispose() { Directory.Delete(Dir, true); }
