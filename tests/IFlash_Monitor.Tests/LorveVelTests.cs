@@ -87,23 +87,6 @@ namespace IFlash_Monitor.Tests
             return new List<object> { id, lat, lng, heading, "Fixed Camera", "90", 150u, "15", "5", "", "POD " + id };
         }
 
-        /// <summary>Answers the next MessageBox with the given button, from a timer tick in its modal loop.</summary>
-        static System.Windows.Forms.Timer Answer_Message_Box(Form host, DialogResult answer)
-        {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != host && f.Visible);
-                if (box != null)
-                {
-                    timer.Stop();
-                    box.DialogResult = answer;
-                }
-            };
-            timer.Start();
-            return timer;
-        }
-
         [Fact]
         public void PODs_List_Add_Update_And_Remove()
         {
@@ -246,13 +229,13 @@ namespace IFlash_Monitor.Tests
                 events.Clear();
 
                 // Middle click asks first: No keeps the POD, Yes removes it and tells the host.
-                using (Answer_Message_Box(host.Form, DialogResult.No))
-                    host.Click(MouseButtons.Middle, 150, 120);
+                Ui.Answer(DialogResult.No);
+                host.Click(MouseButtons.Middle, 150, 120);
                 Assert.Empty(events);
                 Assert.Single(PODs);
 
-                using (Answer_Message_Box(host.Form, DialogResult.Yes))
-                    host.Click(MouseButtons.Middle, 150, 120);
+                Ui.Answer(DialogResult.Yes);
+                host.Click(MouseButtons.Middle, 150, 120);
                 Assert.Equal(new[] { "delete 77" }, events);
                 Assert.Empty(PODs);
             }

@@ -19,7 +19,8 @@ namespace IFlash_Monitor.Tests
         public static readonly List<string> Messages = new List<string>();
         static Timer Answer_Timer;
 
-        public static Form1 Open_Form()
+        /// <summary>From now on message boxes are answered with Reply_To_Give.</summary>
+        public static void Answer(DialogResult Reply_To_Give)
         {
             if (Answer_Timer == null)
             {
@@ -27,8 +28,13 @@ namespace IFlash_Monitor.Tests
                 Answer_Timer.Tick += (s, e) => Answer_Dialogs();
                 Answer_Timer.Start();
             }
+            Reply = Reply_To_Give;
+        }
+
+        public static Form1 Open_Form()
+        {
+            Answer(DialogResult.OK);
             Messages.Clear();
-            Reply = DialogResult.OK;
             Other = null;
             LorveVel.LorveVel.PODs_Locations_OverLay.Markers.Clear();
             Form1 Form = new Form1();
