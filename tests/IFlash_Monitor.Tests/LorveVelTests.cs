@@ -240,5 +240,28 @@ namespace IFlash_Monitor.Tests
                 Assert.Empty(PODs);
             }
         }
+
+        [Fact]
+        public void Search_Box_Moves_The_Map_To_A_Position_Or_Says_It_Is_Not_Found()
+        {
+            using (Host host = new Host())
+            {
+                TextBox box = (TextBox)host.Map.Controls.Find("Search_Location_TextBox", true)[0];
+                Button go = (Button)host.Map.Controls.Find("Go_To_Button", true)[0];
+
+                box.Text = "32.5,34.9";
+                go.PerformClick();
+                Assert.Equal(32.5, host.Main_Map.Position.Lat, 6);
+                Assert.Equal(34.9, host.Main_Map.Position.Lng, 6);
+                Assert.Equal(host.Main_Map.MaxZoom, host.Main_Map.Zoom);
+
+                Ui.Answer(DialogResult.OK);
+                Ui.Messages.Clear();
+                box.Text = "Atlantis";
+                go.PerformClick();
+                Assert.Equal("Can't find: 'Atlantis'", Ui.Last_Message);
+                Assert.Equal(32.5, host.Main_Map.Position.Lat, 6);
+            }
+        }
     }
 }
