@@ -4,8 +4,6 @@ using System.Data.SQLite;
 using System.Windows.Forms;
 
 
-
-
 namespace IFlash_Monitor
 {
     #region Communication data types

@@ -241,15 +241,6 @@ namespace IFlash_Monitor.Tests
             Assert.True(Ui.Wait_For(() => Line.Has(Parts)), "The unit printed no \"" + string.Join("...", Parts) + "\":\n" + Line.Text);
         }
 
-        void Add_POD(string Name, string Lat)
-        {
-            Ui.Call(Form, "Add_New_POD_Button_Click", null, null);
-            DataGridViewRow Row = Grid.Rows[Grid.RowCount - 1];
-            Row.Cells[1].Value = Name;
-            Row.Cells[2].Value = Lat;
-            Ui.Call(Form, "On_Params_Grid_End_Edit", null, new DataGridViewCellEventArgs(2, Row.Index));
-        }
-
         DataGridViewRow Row_Of(uint Id)
         {
             return Grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToUInt32(r.Cells[0].Value) == Id);
@@ -298,12 +289,12 @@ namespace IFlash_Monitor.Tests
             Assert.Equal("Generic IPoly 40K SV: 2.05 , HV: 1.00", Ui.Get<ToolStripStatusLabel>(Form, "Version_Status_Label").Text);
             Assert.Equal((int)Search_Communication_Type_Options.I_POLY_40K_GENERIC, Registry.GetValue(Key, "CommType", null));
 
-            Add_POD("Alpha", "32.100000");
-            Add_POD("Beta", "-32.200000");
+            Ui.Add_POD(Form, "Alpha", "32.100000");
+            Ui.Add_POD(Form, "Beta", "-32.200000");
             Run("Send_PODS_Button_Click", Update_Done);
             Wait_Unit(Line, "750 send PODs: 2 records", "-> 2 PODs stored, special ACK 1");
 
-            Add_POD("Gamma", "32.300000");
+            Ui.Add_POD(Form, "Gamma", "32.300000");
             Select(3);
             Menu_Item("Send_POD_To_Device", Update_Done);
             Wait_Unit(Line, "751 send PODs: 1 records -> 3 PODs stored, special ACK 1");
@@ -315,12 +306,12 @@ namespace IFlash_Monitor.Tests
         {
             Unit_Line Line = Connect();
             Numeric("LUSN_Numeric").Value = 300;
-            Add_POD("Alpha", "32.100000");
-            Add_POD("Beta", "32.200000");
+            Ui.Add_POD(Form, "Alpha", "32.100000");
+            Ui.Add_POD(Form, "Beta", "32.200000");
             Run("Send_PODS_Button_Click", Update_Done);
             Wait_Unit(Line, "500 send PODs: 2 records, LUSN 300 -> 2 PODs stored, special ACK 1");
 
-            Add_POD("Gamma", "32.300000");
+            Ui.Add_POD(Form, "Gamma", "32.300000");
             Select(3);
             Menu_Item("Send_POD_To_Device", Update_Done);
             Wait_Unit(Line, "501 send PODs: 1 records -> 3 PODs stored, special ACK 1");
@@ -332,7 +323,7 @@ namespace IFlash_Monitor.Tests
             Ui.Reply = DialogResult.Yes;
             Select(1);
             Ui.Call(Form, "On_PODs_Grid_Right_Click_Selected", Menu.Items["Remove_POD_From_List"], EventArgs.Empty);
-            Add_POD("One too many", "32.400000");
+            Ui.Add_POD(Form, "One too many", "32.400000");
             Select(501);
             Menu_Item("Send_POD_To_Device", "Have Not Enough Room In Flash To Save All PODs.");
             Wait_Unit(Line, "501 send PODs: 1 records -> more than 500 PODs, nothing stored, special ACK 0");
@@ -372,7 +363,7 @@ namespace IFlash_Monitor.Tests
             Unit_Line Line = Connect();
             Ui.Reply = DialogResult.Yes;
             foreach (string Name in new[] { "A", "B", "C", "D" })
-                Add_POD(Name, "32.100000");
+                Ui.Add_POD(Form, Name, "32.100000");
             Run("Send_PODS_Button_Click", Update_Done);
 
             Select(1);
@@ -394,11 +385,11 @@ namespace IFlash_Monitor.Tests
             Assert.Equal(new uint[] { 2, 4 }, Ids);
             Run("Load_PODS_Button_Click", "Have No PODs Stored In Device.");
 
-            Add_POD("E", "32.100000");
+            Ui.Add_POD(Form, "E", "32.100000");
             Run("Send_PODS_Button_Click", Update_Done);
             Ui.Call(Form, "On_PODs_Grid_Right_Click_Selected", Menu.Items["Delete_All_PODs_Local_Only"], EventArgs.Empty);
             Assert.Equal(0, Grid.RowCount);
-            Add_POD("F", "32.100000");
+            Ui.Add_POD(Form, "F", "32.100000");
             Menu_Item("Delete_All_PODs_In_Device_And_Application", Delete_Done);
             Assert.Equal(0, Grid.RowCount);
             Assert.True(Ui.Wait_For(() => Line.Lines_With("509 delete all PODs") == 2));
@@ -434,7 +425,7 @@ namespace IFlash_Monitor.Tests
         {
             Unit_Line Line = Connect();
             Numeric("LUSN_Numeric").Value = 300;
-            Add_POD("Alpha", "32.100000");
+            Ui.Add_POD(Form, "Alpha", "32.100000");
             Run("Send_PODS_Button_Click", Update_Done);
             Numeric("LUSN_Numeric").Value = 5;
 
@@ -568,7 +559,7 @@ namespace IFlash_Monitor.Tests
         public void Grid_Menu_While_Connected_Enables_The_Device_Items()
         {
             Unit_Line Line = Connect();
-            Add_POD("Alpha", "32.100000");
+            Ui.Add_POD(Form, "Alpha", "32.100000");
             Select(1);
             Ui.Call(Form, "On_PODs_Grid_Right_Click_Menu_Opening", null, new CancelEventArgs());
             Assert.Equal("Send POD 1 To Device", Menu.Items["Send_POD_To_Device"].Text);

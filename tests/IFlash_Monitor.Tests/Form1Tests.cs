@@ -40,15 +40,6 @@ namespace IFlash_Monitor.Tests
             Form = Ui.Open_Form();
         }
 
-        void Add_POD(string Name, string Lat)
-        {
-            Ui.Call(Form, "Add_New_POD_Button_Click", null, null);
-            DataGridViewRow Row = Grid.Rows[Grid.RowCount - 1];
-            Row.Cells[1].Value = Name;
-            Row.Cells[2].Value = Lat;
-            Ui.Call(Form, "On_Params_Grid_End_Edit", null, new DataGridViewCellEventArgs(2, Row.Index));
-        }
-
         [Fact]
         public void Start_Shows_Title_And_Ports_And_Writes_Registry_Defaults()
         {
@@ -65,8 +56,8 @@ namespace IFlash_Monitor.Tests
         public void Saved_Settings_Open_With_The_Same_PODs_And_Parameters()
         {
             Open();
-            Add_POD("Alpha", "32.100000");
-            Add_POD("Beta", "-33.250000");
+            Ui.Add_POD(Form, "Alpha", "32.100000");
+            Ui.Add_POD(Form, "Beta", "-33.250000");
             NumericUpDown Max_Message_Size = Ui.Get<NumericUpDown>(Form, "Max_Message_Size_Numeric");
 
             foreach (string Ext in new[] { ".DB", ".IP4" })
@@ -120,7 +111,7 @@ namespace IFlash_Monitor.Tests
         public void Export_Writes_The_PODs_To_Csv()
         {
             Open();
-            Add_POD("Alpha", "32.100000");
+            Ui.Add_POD(Form, "Alpha", "32.100000");
             Ui.File = Path.Combine(Dir, "export.csv");
             Ui.Call(Form, "Export_To_CSV_MenuItem_Click", null, null);
 
@@ -134,8 +125,8 @@ namespace IFlash_Monitor.Tests
         public void Server_Commands_File_Holds_All_Data_Or_Only_Changes()
         {
             Open();
-            Add_POD("Alpha", "32.100000");
-            Add_POD("Beta", "32.200000");
+            Ui.Add_POD(Form, "Alpha", "32.100000");
+            Ui.Add_POD(Form, "Beta", "32.200000");
             Grid.Rows[0].Cells[12].Value = 0;
 
             Ui.File = Path.Combine(Dir, "all.txt");
@@ -187,7 +178,7 @@ namespace IFlash_Monitor.Tests
         public void Grid_Edit_Updates_The_Map_The_Names_And_The_Expiration()
         {
             Open();
-            Add_POD("Bridge", "31.500000");
+            Ui.Add_POD(Form, "Bridge", "31.500000");
             uint Id = Convert.ToUInt32(Grid.Rows[0].Cells[0].Value);
             Assert.Equal(31.5, LorveVel.LorveVel.PODs_Locations_OverLay.Markers[0].Position.Lat, 6);
             Assert.Equal("0", Grid.Rows[0].Cells[7].Value);
@@ -232,9 +223,9 @@ namespace IFlash_Monitor.Tests
         public void Search_Dialog_Finds_Next_And_Previous_And_Closes_On_Escape()
         {
             Open();
-            Add_POD("Alpha", "32.100000");
-            Add_POD("Beta", "32.200000");
-            Add_POD("Alphabet", "32.300000");
+            Ui.Add_POD(Form, "Alpha", "32.100000");
+            Ui.Add_POD(Form, "Beta", "32.200000");
+            Ui.Add_POD(Form, "Alphabet", "32.300000");
             Grid.CurrentCell = Grid.Rows[0].Cells[0];
 
             Ui.Call(Form, "ProcessCmdKey", new Message(), Keys.Control | Keys.F);
@@ -257,8 +248,8 @@ namespace IFlash_Monitor.Tests
         public void Grid_Menu_While_Disconnected_Offers_Only_Local_Items()
         {
             Open();
-            Add_POD("Alpha", "32.100000");
-            Add_POD("Beta", "32.200000");
+            Ui.Add_POD(Form, "Alpha", "32.100000");
+            Ui.Add_POD(Form, "Beta", "32.200000");
             ContextMenuStrip Menu = Ui.Get<ContextMenuStrip>(Form, "PODs_Grid_Right_Click_Menu");
             Grid.CurrentCell = Grid.Rows[1].Cells[0];
 

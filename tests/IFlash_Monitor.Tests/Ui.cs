@@ -43,6 +43,16 @@ namespace IFlash_Monitor.Tests
             return Form;
         }
 
+        /// <summary>Adds a POD with the Add button and edits its name and latitude in the grid.</summary>
+        public static void Add_POD(Form1 Form, string Name, string Lat)
+        {
+            Call(Form, "Add_New_POD_Button_Click", null, null);
+            DataGridViewRow Row = Form.PODS_Grid.Rows[Form.PODS_Grid.RowCount - 1];
+            Row.Cells[1].Value = Name;
+            Row.Cells[2].Value = Lat;
+            Call(Form, "On_Params_Grid_End_Edit", null, new DataGridViewCellEventArgs(2, Row.Index));
+        }
+
         public static object Call(object Target, string Name, params object[] Args)
         {
             try
