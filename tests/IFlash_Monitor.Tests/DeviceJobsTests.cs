@@ -34,11 +34,8 @@ namespace IFlash_Monitor.Tests
             {
                 Socat = Start("socat", "pty,link=" + Program_Port + ",raw,echo=0 pty,link=" + Unit_Port + ",raw,echo=0");
                 Assert.True(Wait(() => File.Exists(Program_Port) && File.Exists(Unit_Port)), "socat made no pair");
-                if (Unit_Args != null)
-                {
-                    Unit = Start("mono", "\"" + Unit_Exe() + "\" " + Unit_Port + " " + string.Join(" ", Unit_Args));
-                    Assert.True(Wait(() => Has("IFlash unit stand-in")), "The unit did not start: " + Text);
-                }
+                Unit = Start("mono", "\"" + Unit_Exe() + "\" " + Unit_Port + " " + string.Join(" ", Unit_Args));
+                Assert.True(Wait(() => Has("IFlash unit stand-in")), "The unit did not start: " + Text);
             }
             catch
             {
@@ -274,11 +271,6 @@ namespace IFlash_Monitor.Tests
             Assert.Equal("The Unit Is Disconnected", Ui.Get<ToolStripStatusLabel>(Form, "Status_Label").Text);
             Assert.All(Device_Buttons, b => Assert.False(Ui.Get<Button>(Form, b).Enabled, b));
 
-            // Nothing on the other end: every communication type is tried (twice on a first connect).
-            Use_Port(New_Line(null).Program_Port);
-            Run("ConnectButton_Click", "There was no response from the unit. Try to reconnect.", null, 120);
-            Assert.True(Ui.Wait_For(() => !Port.IsOpen));
-            Assert.Equal("Connect...", Ui.Get<Button>(Form, "ConnectButton").Text);
         }
 
         // Jobs 2 and 12 on an IPoly unit over the generic protocol

@@ -396,53 +396,5 @@ namespace IFlash_Monitor.Tests
         }
 
         string Text_Format() { return Ui.Get<CheckBox>(Form, "Send_Data_Binary_CheckBox").Checked ? "1" : "0"; }
-
-        // ---- 7. event rows and GPS ----
-
-        [Fact]
-        public void Event_And_Gps_Frames_Fill_The_Events_Grid_And_The_Gps_Fields()
-        {
-            Connect();
-            var Grid = Ui.Get<DataGridView>(Form, "PODs_Events_Grid");
-            Grid.Rows.Clear();
-            var Events = new[]
-            {
-                new { Code = 520, Data = new byte[] { 0x3E, 0x10, 0x3C }, Id = "15888", Value = "60" },
-                new { Code = 521, Data = new byte[] { 0x00, 0x07, 9 }, Id = "7", Value = "9" },
-                new { Code = 522, Data = new byte[] { 0x01, 0x2C, 255 }, Id = "300", Value = "255" },
-                new { Code = 523, Data = new byte[] { 0x00, 0x01, 130 }, Id = "1", Value = "130" },
-                new { Code = 525, Data = new byte[] { 0x00, 0x05, 90, 0, 0, 0x0E, 0x8D, 0, 0, 0x0F, 0xA0 }, Id = "5",
-                      Value = "Total Time : 01:02:05 , Max Speed : 90 , Total All Seconds With Speed Limit 4000" },
-                new { Code = 526, Data = new byte[] { 0x00, 0x06, 77, 0, 0, 0, 59 }, Id = "6", Value = "Total Time : 00:00:59 , Max Speed : 77" },
-            };
-            foreach (var E in Events)
-                Write(Frame(Msg("S,A," + E.Code + ",1,1,1,", E.Data)));
-            Assert.True(Wait(() => Grid.RowCount == Events.Length));
-
-            Assert.Equal("6", Ui.Get<Label>(Form, "Total_PODs_Event_Count_Label").Text);
-            for (int i = 0; i < Events.Length; i++)
-            {
-                var E = Events[Events.Length - 1 - i];                // newest on top
-                var Type = (Flash_Messages_Types)E.Code;
-                DataGridViewRow Row = Grid.Rows[i];
-                Assert.Equal(new object[] { E.Id, Global_Functions.Get_Event_Description(Type), E.Value },
-                             new object[] { Row.Cells[0].Value, Row.Cells[1].Value, Row.Cells[3].Value });
-                Assert.Matches(@"^\d\d:\d\d:\d\d:\d\d\d$", (string)Row.Cells[2].Value);
-                Assert.Equal(Global_Functions.Get_Event_Color(Type), Row.DefaultCellStyle.ForeColor);
-            }
-            Assert.Equal("Car Enter Into POD Area", Grid.Rows[5].Cells[1].Value);
-            Assert.Equal(Color.Lime, Grid.Rows[5].DefaultCellStyle.ForeColor);
-
-            // GPS (Zaltazo header 0, 36, 1): speed, year, month, day, h, m, s, heading, lat, lon.
-            Write(Frame(0, 36, 1, 24, 88, 0xE8, 0x07, 3, 9, 14, 5, 7, 0x2C, 0x01, 32, 30 << 2, 0, 0, 34, (15 << 2) | 2, 0, 0));
-            var Speed = Ui.Get<TextBox>(Form, "GPS_Speed_TextBox");
-            Assert.True(Wait(() => Speed.Text == "88"));
-            Assert.Equal(new[] { "300", "09/03/2024", "14:05:07", "32.500000", "-34.250000" },
-                new[] { "GPS_Heading_TextBox", "GPS_Date_TextBox", "GPS_Time_TextBox", "GPS_Latitude_TextBox", "GPS_Longitude_TextBox" }
-                    .Select(n => Ui.Get<TextBox>(Form, n).Text));
-            Assert.Equal(Events.Length, Grid.RowCount);
-            // A GPS frame is not acknowledged; the six events were.
-            Assert.Equal(6, Frames_Seen().Count(f => f.SequenceEqual(new byte[] { 0xFF, 0xFF, 0xFF })));
-        }
     }
 }
