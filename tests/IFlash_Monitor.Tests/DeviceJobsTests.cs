@@ -137,19 +137,15 @@ namespace IFlash_Monitor.Tests
 
     /// <summary>
     /// The jobs that talk to the unit (2, 12-20, 23), each through Form1's own handlers against
-    /// the unit stand-in on a socat pair. The registry key is cleared for each test (a first
-    /// run) and put back afterwards.
+    /// the unit stand-in on a socat pair. Each form starts as on a first run (Ui.Open_Form).
     /// </summary>
     public class DeviceJobsTests : IDisposable
     {
         const string Key = @"HKEY_CURRENT_USER\SOFTWARE\VELRADOR\IFlash Monitor";
-        const string Sub_Key = @"SOFTWARE\VELRADOR\IFlash Monitor";
         const string Update_Done = "Succsessfully Finished To Update PODs In Device.";
         const string Load_Done = "Succsessfully Finished To Load PODs Details From Device.";
         const string Delete_Done = "Succsessfully Finished To Delete POD/s.";
 
-        readonly object Saved_Type = Registry.GetValue(Key, "CommType", null);
-        readonly object Saved_Port = Registry.GetValue(Key, "CommNumber", null);
         readonly List<Unit_Line> Lines = new List<Unit_Line>();
         readonly string Dir = Path.Combine(Path.GetTempPath(), "iflash_device_" + Guid.NewGuid().ToString("N"));
         Form1 Form;
@@ -157,7 +153,6 @@ namespace IFlash_Monitor.Tests
         public DeviceJobsTests()
         {
             Directory.CreateDirectory(Dir);
-            Registry.CurrentUser.DeleteSubKeyTree(Sub_Key, false);
         }
 
         public void Dispose()
@@ -171,12 +166,6 @@ namespace IFlash_Monitor.Tests
             }
             foreach (Unit_Line Line in Lines)
                 Line.Dispose();
-            Registry.CurrentUser.DeleteSubKeyTree(Sub_Key, false);
-            if (Saved_Type != null)
-            {
-                Registry.SetValue(Key, "CommType", Saved_Type, RegistryValueKind.DWord);
-                Registry.SetValue(Key, "CommNumber", Saved_Port ?? "", RegistryValueKind.String);
-            }
             Directory.Delete(Dir, true);
         }
 

@@ -43,7 +43,6 @@ namespace IFlash_Monitor.Tests
         [Fact]
         public void Start_Shows_Title_And_Ports_And_Writes_Registry_Defaults()
         {
-            Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\VELRADOR\IFlash Monitor", false);
             Open();
 
             Assert.Equal("IFlash Monitor Version: 2.04", Form.Text);

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using Xunit;
 
 namespace IFlash_Monitor.Tests
@@ -19,13 +18,11 @@ namespace IFlash_Monitor.Tests
     /// </summary>
     public class ProtocolTests : IDisposable
     {
-        const string Reg_Key = @"HKEY_CURRENT_USER\SOFTWARE\VELRADOR\IFlash Monitor";
         readonly string A, B;
         readonly Process Socat;
         readonly FileStream Rx, Tx;
         readonly Thread Reader;
         readonly List<byte> Captured = new List<byte>();
-        readonly object Old_Type = Registry.GetValue(Reg_Key, "CommType", null), Old_Number = Registry.GetValue(Reg_Key, "CommNumber", null);
         volatile Func<List<byte>, byte[]> Responder;
         SerialPort Port;
         Form1 Form;
@@ -51,8 +48,6 @@ namespace IFlash_Monitor.Tests
             Reader.Join(1000);
             Rx.Dispose(); Tx.Dispose();
             Communication_Details_Manager.Reset_Communication_Type();
-            if (Old_Type != null) Registry.SetValue(Reg_Key, "CommType", Old_Type, RegistryValueKind.DWord);
-            if (Old_Number != null) Registry.SetValue(Reg_Key, "CommNumber", Old_Number, RegistryValueKind.String);
         }
 
         void Read_Loop()

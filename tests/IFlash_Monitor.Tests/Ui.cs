@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Microsoft.Win32;
 
 namespace IFlash_Monitor.Tests
 {
@@ -31,8 +32,10 @@ namespace IFlash_Monitor.Tests
             Reply = Reply_To_Give;
         }
 
+        /// <summary>Every form starts as on a first run: no registry settings yet.</summary>
         public static Form1 Open_Form()
         {
+            Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\VELRADOR\IFlash Monitor", false);
             Answer(DialogResult.OK);
             Messages.Clear();
             Other = null;
