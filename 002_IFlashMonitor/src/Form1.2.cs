@@ -439,7 +439,9 @@ namespace IFlash_Monitor
                             DateTime C_Date = F.Result_Date;
                             // The cell keeps the culture's short date and short time as text. The
                             // row is then parsed again so the map icon shows the new date and
-                            // time.
+                            // time. A double click also starts the cell's edit, whose old text
+                            // would be written back over the date, so that edit is cancelled first.
+                            PODS_Grid.CancelEdit();
                             PODS_Grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = C_Date.ToShortDateString() + " " + C_Date.ToShortTimeString();
                             PODS_Grid.Rows[e.RowIndex].Cells[11].Value = DateTime.Now;
                             PODS_Grid.Rows[e.RowIndex].Cells[12].Value = 1;

@@ -190,7 +190,10 @@ namespace IFlash_Monitor.Tests
             Assert.Equal(31.5, Ui.Get<GMapControl>(Form.Controls.Find("lorveVel1", true)[0], "Main_Map").Position.Lat, 6);
 
             Ui.Other = Dialog => Ui.Call(Dialog, "Approve_Button_Click", null, null);
+            Grid.CurrentCell = Grid.Rows[0].Cells[10];
+            Grid.BeginEdit(true);
             Ui.Call(Form, "On_PODs_Grid_Cell_Double_Click", null, new DataGridViewCellEventArgs(10, 0));
+            Grid.CurrentCell = Grid.Rows[0].Cells[1];
             Assert.Equal(DateTime.Now.Date, DateTime.Parse((string)Grid.Rows[0].Cells[10].Value).Date);
 
             Grid.Rows[0].Cells[4].Value = "400";
