@@ -17,7 +17,7 @@ namespace LorveVel
     /// </summary>
     public class LorveVel : UserControl
     {
-        GMapMarker Car_Marker;
+        static GMapMarker Car_Marker;
       
 
         #region Events
@@ -238,7 +238,7 @@ namespace LorveVel
                     string POD_Effect_Radius = Convert.ToString(POD_Data[9]);
                     string POD_Heading = Convert.ToString(POD_Data[10]);
 
-                    if (Lat >= -90000000.0 && Lat <= 90000000.0 && Long >= -180000000.0 && Lat <= 180000000.0)
+                    if (Lat >= -90000000.0 && Lat <= 90000000.0 && Long >= -180000000.0 && Long <= 180000000.0)
                     {
                         PODs_Locations_OverLay.Markers.Add(new VELRADORArrowMarker(POD_ID,
                                                                               POD_Custom_Type,

@@ -249,6 +249,7 @@ namespace LorveVel
             g.RotateTransform(angle);
             g.TranslateTransform(-(float)oldBitmap.Width / 2, -(float)oldBitmap.Height / 2); //restore rotation point into the matrix
             g.DrawImage(oldBitmap, new Point(0, 0));
+            g.Dispose();
 
             return returnBitmap;
         }
@@ -259,14 +260,19 @@ namespace LorveVel
         /// </summary>
         void PrepareArrow()
         {
+            // Each resource read loads a new bitmap, so the one replaced here is released.
+            Bitmap Old_Bitmap = _Bitmap;
             if (_heading == 9999)
             {
                 _Bitmap = global::LorveVel.Properties.Resources.Circle;
             }
             else
             {
-                _Bitmap = RotateImageByAngle(global::LorveVel.Properties.Resources.Arrow, _heading);
+                using (Bitmap Arrow = global::LorveVel.Properties.Resources.Arrow)
+                    _Bitmap = RotateImageByAngle(Arrow, _heading);
             }
+            if (Old_Bitmap != null)
+                Old_Bitmap.Dispose();
            
             Size = _Bitmap.Size;
             // Negative half-size offset centres the icon on the map point, e.g. a 32x32 icon
@@ -359,8 +365,10 @@ namespace LorveVel
                 if (POD_AREA_RADIUS_In_Pixels > Size.Width)
                 {
 
-                    g.FillEllipse(new SolidBrush(Color.FromArgb(155, Color.AliceBlue)), new Rectangle(Center.X - POD_AREA_RADIUS_In_Pixels / 2, Center.Y - POD_AREA_RADIUS_In_Pixels / 2, POD_AREA_RADIUS_In_Pixels, POD_AREA_RADIUS_In_Pixels));
-                    g.DrawEllipse(new Pen(Color.FromArgb(155, Color.MidnightBlue)), new Rectangle(Center.X - POD_AREA_RADIUS_In_Pixels / 2, Center.Y - POD_AREA_RADIUS_In_Pixels / 2, POD_AREA_RADIUS_In_Pixels, POD_AREA_RADIUS_In_Pixels));
+                    using (SolidBrush Brush = new SolidBrush(Color.FromArgb(155, Color.AliceBlue)))
+                        g.FillEllipse(Brush, new Rectangle(Center.X - POD_AREA_RADIUS_In_Pixels / 2, Center.Y - POD_AREA_RADIUS_In_Pixels / 2, POD_AREA_RADIUS_In_Pixels, POD_AREA_RADIUS_In_Pixels));
+                    using (Pen Pen = new Pen(Color.FromArgb(155, Color.MidnightBlue)))
+                        g.DrawEllipse(Pen, new Rectangle(Center.X - POD_AREA_RADIUS_In_Pixels / 2, Center.Y - POD_AREA_RADIUS_In_Pixels / 2, POD_AREA_RADIUS_In_Pixels, POD_AREA_RADIUS_In_Pixels));
                 }
 
 
@@ -372,7 +380,7 @@ namespace LorveVel
 
         public override void Dispose()
         {
-             // The disposed bitmap may be the shared Circle resource when the heading is 9999.
+             // The bitmap is the marker's own, as each resource read loads a new one.
              _Bitmap.Dispose();
              base.Dispose();
         }

@@ -57,7 +57,8 @@ namespace IFlash_Monitor
 
             // This constructor creates the file or overwrites an existing one. Every POD and
             // global value is written on each save, and nothing from the old file is kept.
-            StreamWriter Text_File_Writter = new StreamWriter(Path);
+            // Written in the ANSI code page that the A profile functions read it back with.
+            StreamWriter Text_File_Writter = new StreamWriter(Path, false, Encoding.Default);
             Text_File_Writter.AutoFlush = true;
             Text_File_Writter.BaseStream.Position = 0;
 
@@ -68,9 +69,9 @@ namespace IFlash_Monitor
                 Data_Buffer.Add("[POD#" + (i + 1).ToString() + "]");
 
                 Data_Buffer.Add("POD ID=" + PODs_List[i].POD_Id.ToString());
-                // The description is written as is. A line break inside it would split the entry,
-                // and the INI reader would see the text after the break as a separate line.
-                Data_Buffer.Add("POD DESCRIPTION=" + PODs_List[i].POD_Name);
+                // A line break inside the description would split the entry, so each one is
+                // written as a space.
+                Data_Buffer.Add("POD DESCRIPTION=" + Get_Data_Without_Special_Chars(PODs_List[i].POD_Name));
                 Data_Buffer.Add("POD LONGITUDE=" + PODs_List[i].POD_Longitude.ToString());
                 Data_Buffer.Add("POD LATITUDE=" + PODs_List[i].POD_Latitude.ToString());
                 Data_Buffer.Add("POD HEADING=" + PODs_List[i].POD_Heading.ToString());

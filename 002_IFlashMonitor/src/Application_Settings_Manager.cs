@@ -149,7 +149,7 @@ namespace IFlash_Monitor
                 }
             }
             catch
-            { }
+            { All_OK = false; }
             File_Handler.Close();
 
             return All_OK;

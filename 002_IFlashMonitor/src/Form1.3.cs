@@ -472,8 +472,8 @@ namespace IFlash_Monitor {
                 this.GPS_Time_TextBox.Text = Last_GPS_Data.GPS_Hour.ToString("00") + ":" + Last_GPS_Data.GPS_Minute.ToString("00") + ":" + Last_GPS_Data.GPS_Seconds.ToString("00");
                 // The coordinates are in millionths of a degree. For example, 32123456 is shown as
                 // 32.123456.
-                this.GPS_Latitude_TextBox.Text = (Last_GPS_Data.GPS_Latitude / 1000000.0f).ToString("0.000000");
-                this.GPS_Longitude_TextBox.Text = (Last_GPS_Data.GPS_Longitude / 1000000.0f).ToString("0.000000");
+                this.GPS_Latitude_TextBox.Text = (Last_GPS_Data.GPS_Latitude / 1000000.0).ToString("0.000000");
+                this.GPS_Longitude_TextBox.Text = (Last_GPS_Data.GPS_Longitude / 1000000.0).ToString("0.000000");
                 this.lorveVel1.Show_Or_Hide_Car_On_Map(true, Global_Functions.Get_Lat_Or_Long_As_Double(this.Last_GPS_Data.GPS_Latitude), Global_Functions.Get_Lat_Or_Long_As_Double(this.Last_GPS_Data.GPS_Longitude));
                 return true;
             }

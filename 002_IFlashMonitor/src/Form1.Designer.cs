@@ -1195,7 +1195,7 @@ namespace IFlash_Monitor
                                                    DataGridViewAutoSizeColumnMode.Fill;
             this.Column_POD_Heading.FillWeight = 93.47199F;
             this.Column_POD_Heading.HeaderText = "Heading";
-            this.Column_POD_Heading.MaxInputLength = 3;
+            this.Column_POD_Heading.MaxInputLength = 4;
             this.Column_POD_Heading.MinimumWidth = 35;
             this.Column_POD_Heading.Name = "Column_POD_Heading";
             this.Column_POD_Heading.Resizable = System.Windows.Forms.DataGridViewTriState.False;

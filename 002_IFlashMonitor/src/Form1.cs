@@ -511,7 +511,7 @@ namespace IFlash_Monitor
 
                                     
                                     if( (POD_Object.POD_Latitude != 0 || POD_Object.POD_Longitude != 0) &&
-                                        (POD_Object.POD_Heading >= 0 && POD_Object.POD_Heading <= 359) || POD_Object.POD_Heading == 9999)
+                                        ((POD_Object.POD_Heading >= 0 && POD_Object.POD_Heading <= 359) || POD_Object.POD_Heading == 9999))
                                     {
                                         // The three lists grow together, one entry per accepted
                                         // POD, so their indexes match.
@@ -532,6 +532,7 @@ namespace IFlash_Monitor
 
                             } // end if
                         } // end while
+                        FileReader.Close();
 
                         // The accepted PODs reach the grid and the map in one call, after the
                         // whole file has been read.

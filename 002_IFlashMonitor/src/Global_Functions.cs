@@ -734,14 +734,13 @@ namespace IFlash_Monitor
                         Result.Add(Val);
 
                         Val = 0;
-                        // Temp_Str is cleared only on success. After a bad pair it keeps those
-                        // characters, so the next pair is parsed as a four-character string and is
-                        // skipped as well.
                         Temp_Str = "";
                     }
                     catch
                     {
-                        
+                        // A bad pair is skipped alone, and the next pair starts from an empty
+                        // string.
+                        Temp_Str = "";
                     }
                 }
 

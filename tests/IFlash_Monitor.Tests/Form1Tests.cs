@@ -99,7 +99,7 @@ namespace IFlash_Monitor.Tests
             Assert.Equal("9999", Convert.ToString(Grid.Rows[1].Cells[4].Value));
             Assert.True(Ui.Wait_For(() => Markers == 2));
 
-            Ui.File = Path.Combine(Dir, "names.csv");
+            // The same file is written again, so the import must have closed it.
             File.WriteAllLines(Ui.File, new[] { "ID,NAME", "1,Nowhere" });
             Ui.Call(Form, "Open_Cameras_File", null, null);
             Assert.Equal("The settings cannot be loaded due to a file error.", Ui.Last_Message);

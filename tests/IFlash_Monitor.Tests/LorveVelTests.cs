@@ -164,6 +164,16 @@ namespace IFlash_Monitor.Tests
             marker.POD_Heading = 30f;
             marker.Rotate_To_Right();
             Assert.Equal(45f, marker.POD_Heading);
+
+            // Each rebuild releases the bitmap it replaces, the circle's as well as an arrow's.
+            FieldInfo Bitmap_Field = typeof(VELRADORArrowMarker).GetField("_Bitmap", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (float heading in new[] { 9999f, 90f })
+            {
+                marker.POD_Heading = heading;
+                System.Drawing.Image Old = (System.Drawing.Image)Bitmap_Field.GetValue(marker);
+                marker.Rotate_To_Right();
+                Assert.Throws<ArgumentException>(() => Old.Width);
+            }
         }
 
         [Fact]

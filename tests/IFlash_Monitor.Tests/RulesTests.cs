@@ -75,6 +75,8 @@ namespace IFlash_Monitor.Tests
             string Text_GP = Global_Functions.Get_Global_Parameters_As_Text_String(GP);
             Assert.Equal(string.Concat(Bin_GP.Select(b => b.ToString("X2"))), Text_GP);
             Assert.Equal(Fields(GP, "LUSN"), Fields(Global_Functions.Get_Global_Parameters_Object_From_File_Data(Text_GP), "LUSN"));
+            // A pair that is not hex is skipped alone; the pairs after it are still read.
+            Assert.Equal(Fields(GP, "LUSN"), Fields(Global_Functions.Get_Global_Parameters_Object_From_File_Data("ZZ" + Text_GP), "LUSN"));
 
             // Fewer than 14 bytes is no settings; fields past a short end take their defaults.
             Assert.Null(Global_Functions.Get_Global_Parameters_Object_From_Binary_Data(Bin_GP.Take(13).ToList()));
