@@ -12,7 +12,7 @@ cd "$(dirname "$0")/.."
 
 PROGRAM_PORT=${IFLASH_PORT:-/dev/ttyS20}
 UNIT_PORT=${IFLASH_UNIT_PORT:-/tmp/iflash_unit}
-OUT=002_IFlashMonitor/bin/Debug/net48
+OUT=IFlash_Monitor/bin/Debug/net48
 UNIT=stubs/IFlash_Device/bin/Debug/net48/IFlash_Device.exe
 
 for f in "$OUT/IFlash_Monitor.exe" "$OUT/libserial_preload.so" "$UNIT"; do
