@@ -13,7 +13,7 @@ namespace IFlash_Monitor
     /// </summary>
     class APPLICATION_SETTINGS
     {
-        #region INIX WINDOWS IMPLEMENTED FUNCTION
+        #region INI WINDOWS IMPLEMENTED FUNCTION
 
         [DllImport("kernel32.dll")]
         static extern int GetPrivateProfileString(string lpAppName, string lpKeyName,
@@ -44,7 +44,7 @@ namespace IFlash_Monitor
                     string lpFileName      // initialization file name
                     );
 
-        #endregion INIX WINDOWS IMPLEMENTED FUNCTION
+        #endregion INI WINDOWS IMPLEMENTED FUNCTION
 
         #region PUBLIC FUNCTIONS --------------------------------------------
 

@@ -27,8 +27,8 @@ namespace IFlash_Monitor
                     // "Create_All_Data_Commands_File_Button" sets the load-data flag; any other
                     // item builds the file without it. A sender that is not a
                     // ToolStripDropDownItem throws here and ends in the generic error box.
-                    ToolStripDropDownItem T = (ToolStripDropDownItem)sender;
-                    bool Is_Load_Data_Flag = T.Name == "Create_All_Data_Commands_File_Button";
+                    ToolStripDropDownItem Menu_Item = (ToolStripDropDownItem)sender;
+                    bool Is_Load_Data_Flag = Menu_Item.Name == "Create_All_Data_Commands_File_Button";
 
                     Global_Params_Struct GP = Get_Global_Parameters_Object_From_GUI();
                     // The same flag goes both to the POD list read from the grid and as the last

@@ -334,16 +334,16 @@ namespace IFlash_Monitor
 
                     GUI_Settings_Object Settings = new GUI_Settings_Object();
                    
-                    bool Was_Error;
+                    bool Was_Loaded_Without_Errors;
 
-                    Was_Error = Application_Settings_Manager.Load_Application_Settings(ref Settings, OpenFileName);
+                    Was_Loaded_Without_Errors = Application_Settings_Manager.Load_Application_Settings(ref Settings, OpenFileName);
                     // The global parameters and PODs are applied to the GUI whatever the load
                     // result was.
                     Set_Global_Parameters_Values_On_Gui_From_Object(Settings.Global_Parameters, true);
 
                     ADD_PODs_To_GUI(Settings);
 
-                    if(Was_Error == true)
+                    if(Was_Loaded_Without_Errors == true)
                     {
 
                         this.Text = "IFlash Monitor Version: " + SOFTWARE_MAJOR_VERSION.ToString() + "." + SOFTWARE_MINOR_VERSION.ToString("00") + "    Current Settings File ==> " + OpenFileName;

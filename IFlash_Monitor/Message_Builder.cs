@@ -575,8 +575,8 @@ namespace IFlash_Monitor
                 {
                     try
                     {
-                        DateTime TT = Convert.ToDateTime(POD.Last_Update_Time);
-                        Result += "Create/Update Time " + TT.ToShortDateString() + " " + TT.ToLongTimeString();
+                        DateTime Update_Time = Convert.ToDateTime(POD.Last_Update_Time);
+                        Result += "Create/Update Time " + Update_Time.ToShortDateString() + " " + Update_Time.ToLongTimeString();
                     }
                     catch
                     {

@@ -419,13 +419,13 @@ namespace IFlash_Monitor
                 string HashValue = "CHANGEME";
                 
                 // Length of HashValue is needed to be for DES 8 chars (8 * 8 = 64 bit key)
-                DESCryptoServiceProvider TripleDESalg = new DESCryptoServiceProvider();
-                TripleDESalg.Key = System.Text.Encoding.ASCII.GetBytes(HashValue);
-                TripleDESalg.IV = System.Text.Encoding.ASCII.GetBytes(HashValue);
+                DESCryptoServiceProvider DES_Algorithm = new DESCryptoServiceProvider();
+                DES_Algorithm.Key = System.Text.Encoding.ASCII.GetBytes(HashValue);
+                DES_Algorithm.IV = System.Text.Encoding.ASCII.GetBytes(HashValue);
 
                 // Now stream it bro
                 FileStream fstream = new FileStream(FileName, FileMode.Open, FileAccess.Read);
-                ICryptoTransform decryptor = TripleDESalg.CreateDecryptor();
+                ICryptoTransform decryptor = DES_Algorithm.CreateDecryptor();
                 CryptoStream cstream = new CryptoStream(fstream, decryptor, CryptoStreamMode.Read);
                 StreamWriter file_to_write = new StreamWriter(Temp_File_Path);
                 StreamReader reader = new StreamReader(cstream);

@@ -348,14 +348,14 @@ namespace LorveVel
             {
                 // Clicks on a marker that is not an VELRADORArrowMarker, such as the car, throw here
                 // and are silently ignored.
-                VELRADORArrowMarker item1 = (VELRADORArrowMarker)item;
+                VELRADORArrowMarker POD_Marker = (VELRADORArrowMarker)item;
 
-                if (item1 != null)
+                if (POD_Marker != null)
                 {
                     if (e.Button == MouseButtons.Middle)
                     {
                         // Only Yes deletes. No and Cancel both keep the POD.
-                        if (MessageBox.Show("Are You Sure That You Want To Delete POD # " + item1.POD_ID.ToString() + " From POD's List",
+                        if (MessageBox.Show("Are You Sure That You Want To Delete POD # " + POD_Marker.POD_ID.ToString() + " From POD's List",
                                                    "VELRADOR Map",
                                                     MessageBoxButtons.YesNoCancel,
                                                      MessageBoxIcon.Question) == DialogResult.Yes)
@@ -363,7 +363,7 @@ namespace LorveVel
                             // The marker is removed before the host is told. If the handler
                             // throws, the marker is still gone.
                             PODs_Locations_OverLay.Markers.Remove(item);
-                            On_Delete_POD_Event(item1.POD_ID);
+                            On_Delete_POD_Event(POD_Marker.POD_ID);
                         }
 
                     }
@@ -371,13 +371,13 @@ namespace LorveVel
                     {
                         // Right click rotates one way and left click the other. Each step is
                         // reported to the host immediately.
-                        item1.Rotate_To_Right();
-                        On_Update_POD_Event(item1.POD_ID, item1.Position.Lat, item1.Position.Lng, (int)item1.POD_Heading);
+                        POD_Marker.Rotate_To_Right();
+                        On_Update_POD_Event(POD_Marker.POD_ID, POD_Marker.Position.Lat, POD_Marker.Position.Lng, (int)POD_Marker.POD_Heading);
                     }
                     else if (e.Button == MouseButtons.Left)
                     {
-                        item1.Rotate_To_Left();
-                        On_Update_POD_Event(item1.POD_ID, item1.Position.Lat, item1.Position.Lng, (int)item1.POD_Heading);
+                        POD_Marker.Rotate_To_Left();
+                        On_Update_POD_Event(POD_Marker.POD_ID, POD_Marker.Position.Lat, POD_Marker.Position.Lng, (int)POD_Marker.POD_Heading);
                     }
                 }
             }
