@@ -72,10 +72,10 @@ namespace IFlash_Monitor
             string Version_Msg = "";
             Version_Msg += "            IFlash Monitor Application            \n";
             Version_Msg += "                                                                              \n";
-            Version_Msg += "            Major Version Number :  " + 2.ToString() + "\n";
+            Version_Msg += "            Major Version Number :  " + SOFTWARE_MAJOR_VERSION.ToString() + "\n";
             Version_Msg += "                                                                              \n";
             // "00" pads the minor number to two digits, giving "04".
-            Version_Msg += "            Minor Version Number :  " + 4.ToString("00") + "\n";
+            Version_Msg += "            Minor Version Number :  " + SOFTWARE_MINOR_VERSION.ToString("00") + "\n";
             Version_Msg += "                                                                              \n";
             Version_Msg += "            Copyright (c) Northwind Devices,2016                    \n";
             Version_Msg += "                                                                              \n";
