@@ -65,7 +65,7 @@ namespace IFlash_Monitor
                         // The running CRC covers every byte received since it was last zeroed,
                         // including '<', '>' and escape bytes. This lets it match the CRC of the
                         // raw array that was last written.
-                        Current_In_Message_CRC = (ushort)Calculate_CRC(Current_In_Message_CRC, b[0]);
+                        Current_In_Message_CRC = Calculate_CRC(Current_In_Message_CRC, b[0]);
 
                         if (Process_Version_Upgrade_Protocol == true)
                         {

@@ -432,7 +432,7 @@ namespace IFlash_Monitor
                     // as the starting value.
                     Choose_Date_And_Time_Form F = new Choose_Date_And_Time_Form((string)PODS_Grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
 
-                    if (F.ShowDialog((IWin32Window)this) == DialogResult.OK)
+                    if (F.ShowDialog(this) == DialogResult.OK)
                     {
                         try
                         {

@@ -307,8 +307,8 @@ namespace IFlash_Monitor {
                     t_Curr_Pos += 2;
                 }
                 t_SLS_Type = Convert.ToByte(Global_Functions.Get_Data_From_List(In_Message_Parser.Binary_Result_List, t_Curr_Pos, 1)); t_Curr_Pos++;
-                t_SLS_Val1 = Convert.ToUInt32(Global_Functions.Get_Data_From_List(In_Message_Parser.Binary_Result_List, t_Curr_Pos, 4)); t_Curr_Pos += 4;
-                t_SLS_Val2 = Convert.ToUInt32(Global_Functions.Get_Data_From_List(In_Message_Parser.Binary_Result_List, t_Curr_Pos, 4, 0xffffffff)); t_Curr_Pos += 4;
+                t_SLS_Val1 = Global_Functions.Get_Data_From_List(In_Message_Parser.Binary_Result_List, t_Curr_Pos, 4); t_Curr_Pos += 4;
+                t_SLS_Val2 = Global_Functions.Get_Data_From_List(In_Message_Parser.Binary_Result_List, t_Curr_Pos, 4, 0xffffffff); t_Curr_Pos += 4;
                 t_Row.Cells[1].Value = Global_Functions.Get_Event_Description(In_Message_Parser.Current_Message_Type);
                 t_Row.Cells[2].Value = Global_Functions.Get_Current_Time_As_String();
                 t_Row.Cells[3].Value = Global_Functions.Get_Speed_Limit_Statistics_Event_Description(t_SLS_Type, t_SLS_Val1, t_SLS_Val2);
@@ -335,7 +335,7 @@ namespace IFlash_Monitor {
                 // The end-of-exception frame carries only the type and one 4-byte value after the
                 // unit ID.
                 t_SLS_Type = Convert.ToByte(Global_Functions.Get_Data_From_List(In_Message_Parser.Binary_Result_List, t_Curr_Pos, 1)); t_Curr_Pos++;
-                t_SLS_Val1 = Convert.ToUInt32(Global_Functions.Get_Data_From_List(In_Message_Parser.Binary_Result_List, t_Curr_Pos, 4)); t_Curr_Pos += 4;
+                t_SLS_Val1 = Global_Functions.Get_Data_From_List(In_Message_Parser.Binary_Result_List, t_Curr_Pos, 4); t_Curr_Pos += 4;
                 t_Row.Cells[1].Value = Global_Functions.Get_Event_Description(In_Message_Parser.Current_Message_Type);
                 t_Row.Cells[2].Value = Global_Functions.Get_Current_Time_As_String();
                 // 0xFFFFFFFF is passed as the second value because this frame has none.

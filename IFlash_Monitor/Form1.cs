@@ -477,13 +477,13 @@ namespace IFlash_Monitor
                                     // non-numeric id throws and drops only this row.
                                     POD_Object.POD_Id = Convert.ToUInt32(Global_Functions.GetValueDefault(line_items, Columns_Object.Col_ID, line_num.ToString()));
 
-                                    Temp_Double = (double)Convert.ToDouble(line_items[Columns_Object.Col_Longitude]);
+                                    Temp_Double = Convert.ToDouble(line_items[Columns_Object.Col_Longitude]);
                                     // The import stores coordinates as whole millionths of a
                                     // degree, so 32.085300 becomes 32085300. A value that does not
                                     // fit an int throws here and drops the row.
                                     POD_Object.POD_Longitude = Convert.ToInt32(Temp_Double * 1000000);
 
-                                    Temp_Double = (double)Convert.ToDouble(line_items[Columns_Object.Col_Latitude]);
+                                    Temp_Double = Convert.ToDouble(line_items[Columns_Object.Col_Latitude]);
                                     POD_Object.POD_Latitude = Convert.ToInt32(Temp_Double * 1000000);
 
                                     // A type above 255 fails the byte conversion and drops the
@@ -522,12 +522,10 @@ namespace IFlash_Monitor
 
 
                                 }
-                                catch(Exception ex)
+                                catch
                                 {
                                     // Any parse or range failure skips just this line and import
-                                    // continues with the next one. The message is captured but
-                                    // never shown.
-                                    string err = ex.Message;
+                                    // continues with the next one.
                                 } // end try
 
                             } // end if

@@ -327,7 +327,7 @@ namespace IFlash_Monitor
             {
                 // The area-scale bit is masked off, so the type code is always 0 to 127. Codes
                 // above 3 get an empty description.
-                byte Type = (byte)(Convert.ToByte(POD.POD_Type) & 0x7F);
+                byte Type = (byte)(POD.POD_Type & 0x7F);
 
                 switch (Type)
                 {
@@ -672,40 +672,40 @@ namespace IFlash_Monitor
 
             Data_List.Add((byte)((Global_Parameters_Data.Max_Message_Size >> 8) & 0xFF));
             Data_List.Add((byte)(Global_Parameters_Data.Max_Message_Size & 0xFF));
-            Data_List.Add((byte)Global_Parameters_Data.Alert_Volume);
-            Data_List.Add((byte)Global_Parameters_Data.Send_Data_Binary);
-            Data_List.Add((byte)Global_Parameters_Data.System_Active);
-            Data_List.Add((byte)Global_Parameters_Data.Send_Event_When_Car_Start_Moving);
+            Data_List.Add(Global_Parameters_Data.Alert_Volume);
+            Data_List.Add(Global_Parameters_Data.Send_Data_Binary);
+            Data_List.Add(Global_Parameters_Data.System_Active);
+            Data_List.Add(Global_Parameters_Data.Send_Event_When_Car_Start_Moving);
 
-            Data_List.Add((byte)Global_Parameters_Data.Send_Event_When_Car_Enter_Into_POD_Area);
+            Data_List.Add(Global_Parameters_Data.Send_Event_When_Car_Enter_Into_POD_Area);
             Data_List.Add((byte)((Global_Parameters_Data.Enter_Into_POD_Area_Debounce_Time >> 8) & 0xFF));
             Data_List.Add((byte)(Global_Parameters_Data.Enter_Into_POD_Area_Debounce_Time & 0xFF));
 
-            Data_List.Add((byte)Global_Parameters_Data.Send_Event_When_Car_Exit_From_POD_Area);
+            Data_List.Add(Global_Parameters_Data.Send_Event_When_Car_Exit_From_POD_Area);
             Data_List.Add((byte)((Global_Parameters_Data.Exit_From_POD_Area_Debounce_Time >> 8) & 0xFF));
             Data_List.Add((byte)(Global_Parameters_Data.Exit_From_POD_Area_Debounce_Time & 0xFF));
 
-            Data_List.Add((byte)Global_Parameters_Data.Send_Event_When_Car_Stays_In_POD_Area);
+            Data_List.Add(Global_Parameters_Data.Send_Event_When_Car_Stays_In_POD_Area);
             Data_List.Add((byte)((Global_Parameters_Data.Stays_In_POD_Area_Debounce_Time >> 8) & 0xFF));
             Data_List.Add((byte)(Global_Parameters_Data.Stays_In_POD_Area_Debounce_Time & 0xFF));
 
-            Data_List.Add((byte)Global_Parameters_Data.Send_Event_When_Car_Exceeded_Speed);
-            Data_List.Add((byte)Global_Parameters_Data.Speed_Exceeding_Percent);
+            Data_List.Add(Global_Parameters_Data.Send_Event_When_Car_Exceeded_Speed);
+            Data_List.Add(Global_Parameters_Data.Speed_Exceeding_Percent);
 
-            Data_List.Add((byte)Global_Parameters_Data.Send_POD_Type_Inside_POD_Event);
-            Data_List.Add((byte)Global_Parameters_Data.POD_Range_Angle);
+            Data_List.Add(Global_Parameters_Data.Send_POD_Type_Inside_POD_Event);
+            Data_List.Add(Global_Parameters_Data.POD_Range_Angle);
 
-            Data_List.Add((byte)Global_Parameters_Data.Keyboard_In_Opposite_State);
+            Data_List.Add(Global_Parameters_Data.Keyboard_In_Opposite_State);
 
-            Data_List.Add((byte)Global_Parameters_Data.Led_Intesity_Level);
+            Data_List.Add(Global_Parameters_Data.Led_Intesity_Level);
 
-            Data_List.Add((byte)Global_Parameters_Data.DN_When_Turn_On_The_System);
-            Data_List.Add((byte)Global_Parameters_Data.DN_When_Turn_On_Ignition);
-            Data_List.Add((byte)Global_Parameters_Data.DN_When_Turn_Off_The_System);
-            Data_List.Add((byte)Global_Parameters_Data.DN_When_Volume_Changed);
-            Data_List.Add((byte)Global_Parameters_Data.DN_When_Report_New_Pod);
-            Data_List.Add((byte)Global_Parameters_Data.DN_When_Become_Close_To_POD_Normal_Speed);
-            Data_List.Add((byte)Global_Parameters_Data.DN_When_Become_Close_To_POD_Dangerous_Speed);
+            Data_List.Add(Global_Parameters_Data.DN_When_Turn_On_The_System);
+            Data_List.Add(Global_Parameters_Data.DN_When_Turn_On_Ignition);
+            Data_List.Add(Global_Parameters_Data.DN_When_Turn_Off_The_System);
+            Data_List.Add(Global_Parameters_Data.DN_When_Volume_Changed);
+            Data_List.Add(Global_Parameters_Data.DN_When_Report_New_Pod);
+            Data_List.Add(Global_Parameters_Data.DN_When_Become_Close_To_POD_Normal_Speed);
+            Data_List.Add(Global_Parameters_Data.DN_When_Become_Close_To_POD_Dangerous_Speed);
 
             return Data_List;
         }
@@ -953,7 +953,7 @@ namespace IFlash_Monitor
                 Temp_Type |= 0x80;
                 // Rounding can change the value slightly. 1020 / 50 = 20.4 becomes 20, which reads
                 // back as 1000.
-                Temp_Area = (UInt32)Math.Round((double)Temp_Area / 50.0);
+                Temp_Area = (UInt32)Math.Round(Temp_Area / 50.0);
 
                 if (Temp_Area > 255)
                 {
@@ -987,7 +987,6 @@ namespace IFlash_Monitor
                     // Get_POD_Type_Cell, since the item's position is the stored type code.
                     DataGridViewComboBoxCell Type_Cell = (DataGridViewComboBoxCell)Row.Cells[5];
                     UInt32 Area = Convert.ToUInt32(Row.Cells[7].Value);
-                    byte Temp_Type = Convert.ToByte(Type_Cell.Items.IndexOf(Type_Cell.Value));
                     Result_POD.POD_Type = Convert.ToByte(Type_Cell.Items.IndexOf(Type_Cell.Value));
                     Set_POD_Area(ref Result_POD, Area);
                 }
