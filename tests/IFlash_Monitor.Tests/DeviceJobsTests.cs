@@ -136,7 +136,7 @@ namespace IFlash_Monitor.Tests
     }
 
     /// <summary>
-    /// The jobs that talk to the unit (2, 12-20, 23), each through Form1's own handlers against
+    /// The jobs that talk to the unit, each through Form1's own handlers against
     /// the unit stand-in on a socat pair. Each form starts as on a first run (Ui.Open_Form).
     /// </summary>
     public class DeviceJobsTests : IDisposable
@@ -241,7 +241,6 @@ namespace IFlash_Monitor.Tests
 
         #endregion
 
-        // Job 2
         [Fact]
         public void Connect_Finds_The_Unit_Saves_It_Unlocks_The_Buttons_And_Disconnect_Closes_The_Port()
         {
@@ -262,7 +261,6 @@ namespace IFlash_Monitor.Tests
 
         }
 
-        // Jobs 2 and 12 on an IPoly unit over the generic protocol
         [Fact]
         public void Connect_Finds_An_IPoly_Generic_Unit_And_Sends_Its_PODs_With_750_And_751()
         {
@@ -281,7 +279,6 @@ namespace IFlash_Monitor.Tests
             Wait_Unit(Line, "751 send PODs: 1 records -> 3 PODs stored, special ACK 1");
         }
 
-        // Job 12
         [Fact]
         public void Send_PODs_All_And_One_With_A_LUSN_Above_255_And_A_Full_Unit()
         {
@@ -310,7 +307,6 @@ namespace IFlash_Monitor.Tests
             Wait_Unit(Line, "501 send PODs: 1 records -> more than 500 PODs, nothing stored, special ACK 0");
         }
 
-        // Job 13
         [Fact]
         public void Load_PODs_All_In_Frames_With_Local_Names_One_And_None()
         {
@@ -337,7 +333,6 @@ namespace IFlash_Monitor.Tests
             Assert.Equal(500, Grid.RowCount);
         }
 
-        // Job 14
         [Fact]
         public void Delete_PODs_One_Or_All_Locally_In_The_Unit_Or_Both()
         {
@@ -377,7 +372,6 @@ namespace IFlash_Monitor.Tests
             Run("Load_PODS_Button_Click", "Have No PODs Stored In Device.");
         }
 
-        // Job 15
         [Fact]
         public void Global_Parameters_Send_Load_And_Set_To_Defaults()
         {
@@ -400,7 +394,6 @@ namespace IFlash_Monitor.Tests
             Assert.Equal(45, Numeric("POD_Range_Angle_Numeric").Value);
         }
 
-        // Job 16
         [Fact]
         public void Read_LUSN_Puts_The_Units_Value_In_The_LUSN_Box()
         {
@@ -415,7 +408,6 @@ namespace IFlash_Monitor.Tests
             Wait_Unit(Line, "507 read LUSN", "-> 300");
         }
 
-        // Job 17
         [Fact]
         public void Reset_Is_Acknowledged_By_The_Unit()
         {
@@ -425,7 +417,6 @@ namespace IFlash_Monitor.Tests
             Assert.True(Ui.Get<Button>(Form, "Do_Reset_Button").Enabled);
         }
 
-        // Job 18
         [Fact]
         public void Version_Upgrade_Sends_Every_Block_And_Closes_The_Port()
         {
@@ -442,7 +433,6 @@ namespace IFlash_Monitor.Tests
             Assert.Equal("The Unit Is Disconnected", Ui.Get<ToolStripStatusLabel>(Form, "Status_Label").Text);
         }
 
-        // Job 19
         [Fact]
         public void GPS_Fixes_Fill_The_Boxes_And_Show_The_Car_Until_They_Stop()
         {
@@ -482,7 +472,6 @@ namespace IFlash_Monitor.Tests
             Assert.True(Port.IsOpen);
         }
 
-        // Job 20
         [Fact]
         public void POD_Events_Become_Coloured_Rows_A_Reported_POD_Is_Added_History_Is_Saved_And_Cleared()
         {
@@ -535,7 +524,6 @@ namespace IFlash_Monitor.Tests
             Assert.Equal("0", Ui.Get<Label>(Form, "Total_PODs_Event_Count_Label").Text);
         }
 
-        // Job 23
         [Fact]
         public void Grid_Menu_While_Connected_Enables_The_Device_Items()
         {
